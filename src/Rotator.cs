@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Rotator : MonoBehaviour {	
+	
+	// Update is called once per frame
+	void Update () {
+		// Degrees per second per axis, scaled by frame time.
+		transform.Rotate(new Vector3(15,30,45)*Time.deltaTime);
+	}
+}
