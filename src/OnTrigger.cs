@@ -9,10 +9,9 @@ public class OnTrigger : MonoBehaviour {
 		int x = Random.Range (0, 3);
 		transform.GetChild (0).transform.GetChild (2).transform.GetChild (1).transform.GetChild (1).gameObject.SetActive (false);
 		transform.GetChild (0).transform.GetChild (2).transform.GetChild (1).transform.GetChild (0).gameObject.SetActive (false);
-		// Enabling x after disabling 0 and 1 keeps it on when x is 0 or 1; line 15 then turns
-		// child 2 off, so x of 2 leaves none active.
-		transform.GetChild (0).transform.GetChild (2).transform.GetChild (1).transform.GetChild (x).gameObject.SetActive (true);
 		transform.GetChild (0).transform.GetChild (2).transform.GetChild (1).transform.GetChild (2).gameObject.SetActive (false);
+		// All three rows are off before x is turned on, so exactly one stays active.
+		transform.GetChild (0).transform.GetChild (2).transform.GetChild (1).transform.GetChild (x).gameObject.SetActive (true);
 	
 	}
 	
