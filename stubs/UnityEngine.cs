@@ -151,7 +151,8 @@ namespace UnityEngine {
 			scripts.ForEach(s => s.Send("LateUpdate"));
 			time += dt;
 			foreach (var g in doom.Where(d => d.Value <= time).Select(d => d.Key).ToList()) {
-				g.dead = doom.Remove(g);
+				g.dead = true;
+				doom.Remove(g);
 				roots.Remove(g);
 			}
 			Input.down.Clear();
