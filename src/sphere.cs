@@ -25,8 +25,7 @@ public class sphere : MonoBehaviour {
 			x.Play();
 				} 
 		if(other.gameObject.CompareTag("red")){
-			Color d=GetComponent<Renderer>().material.color;
-			if(!( (d).Equals(Color.red))){
+			if(!GetComponent<Renderer>().material.color.Equals(Color.red)){
 				// count/2 is 0 only for count 0 or 1, so the game ends instead of halving.
 				if(count/2==0){
 				// Scene index 2 in build settings.
@@ -40,8 +39,7 @@ public class sphere : MonoBehaviour {
 		}
 		if(other.gameObject.CompareTag("green")){
 			
-			Color b=GetComponent<Renderer>().material.color;
-			if(!( (b).Equals(Color.green))){
+			if(!GetComponent<Renderer>().material.color.Equals(Color.green)){
 				if(count/2==0){
 				Application.LoadLevel(2);
 				}
@@ -51,8 +49,7 @@ public class sphere : MonoBehaviour {
 			
 		}
 		if(other.gameObject.CompareTag("blue")){
-			Color a=GetComponent<Renderer>().material.color;
-			if(!(a.Equals(Color.blue))){
+			if(!GetComponent<Renderer>().material.color.Equals(Color.blue)){
 				if(count/2==0){
 				Application.LoadLevel(2);
 				}
@@ -71,9 +68,8 @@ public class sphere : MonoBehaviour {
 			}
 		if (p != true) {
 			if(Input.GetKeyDown(KeyCode.Space)){
-				Vector3 sd=sph.velocity;
 				// Jump only with zero vertical velocity, which blocks jumping again in mid-air.
-				if(sd.y==0f){
+				if(sph.velocity.y==0f){
 					sph.AddForce(Vector3.up*200, ForceMode.Force);
 					z.Play();
 				}
